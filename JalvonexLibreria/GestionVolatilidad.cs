@@ -1,0 +1,17 @@
+using JalvonexLibreria.Persistance.Crud;
+using JalvonexLibreria.Persistance.Crud.Entidad;
+using System.Collections.Generic;
+
+namespace JalvonexLibreria
+{
+    /// <summary>
+    /// Volatilidades publicadas de los cuatro fondos, por periodo.
+    /// </summary>
+    public static class GestionVolatilidad
+    {
+        public static List<Indicador> GetVolatilidad()
+        {
+            return Consulta.Lista<Indicador>("SELECT fondo, indicador, periodo, valor FROM indicadores WHERE indicador = @p0 ORDER BY id", "volatilidad");
+        }
+    }
+}
