@@ -34,6 +34,7 @@ namespace Pruebas
             Assert.DoesNotContain("<td>" + ajeno + "</td>", pagina);
             Assert.Contains("data: [[Date.UTC(2024,11,31),0],", pagina);
             Assert.Contains("<script src=\"/node_modules/highcharts/highcharts.js\">", pagina);
+            Assert.Equal(System.Net.HttpStatusCode.OK, sitio.Get("/node_modules/highcharts/highcharts.js").StatusCode);
         }
 
         [Fact]
