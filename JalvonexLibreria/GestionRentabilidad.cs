@@ -11,7 +11,15 @@ namespace JalvonexLibreria
     {
         public static List<Indicador> GetRentabilidad()
         {
-            return Consulta.Lista<Indicador>("SELECT fondo, indicador, periodo, valor FROM indicadores WHERE indicador = @p0 ORDER BY id", "rentabilidad");
+            return Indicadores("rentabilidad");
+        }
+
+        /// <summary>
+        /// Las filas de indicadores de un indicador (rentabilidad, sharpe o volatilidad), en su orden.
+        /// </summary>
+        internal static List<Indicador> Indicadores(string indicador)
+        {
+            return Consulta.Lista<Indicador>("SELECT fondo, indicador, periodo, valor FROM indicadores WHERE indicador = @p0 ORDER BY id", indicador);
         }
     }
 }

@@ -1,4 +1,3 @@
-using JalvonexLibreria.Persistance.Crud;
 using JalvonexLibreria.Persistance.Crud.Entidad;
 using System.Collections.Generic;
 
@@ -11,7 +10,7 @@ namespace JalvonexLibreria
     {
         public static List<Indicador> GetSharpe()
         {
-            return Consulta.Lista<Indicador>("SELECT fondo, indicador, periodo, valor FROM indicadores WHERE indicador = @p0 ORDER BY id", "sharpe");
+            return GestionRentabilidad.Indicadores("sharpe");
         }
     }
 }
