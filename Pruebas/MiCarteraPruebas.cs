@@ -27,6 +27,8 @@ namespace Pruebas
         [InlineData("/Home/ajaxlogin", "012345678Z", "otra", "12")]
         [InlineData("/Home/ajaxlogin", "012345678Z", "", "10")]
         [InlineData("/En/ajaxlogin", "", "ana2026", "10")]
+        [InlineData("/En/ajaxlogin", null, "ana2026", "10")]
+        [InlineData("/En/ajaxlogin", "012345678Z", "otra--clave", "12")]
         [InlineData("/Home/ajaxlogin", "12345678Z", "ana2026", "13")]
         [InlineData("/En/ajaxlogin", "maestroweb", "Maestra2026", "15")]
         public void Acceso_Rechazado(string ruta, string usuario, string clave, string codigo)
@@ -52,10 +54,25 @@ namespace Pruebas
             sitio.Post("/Home/ajaxlogin", "011111111H", "carmen2026");
             Assert.Contains("name=\"usuario\" value=\"011111111H\"", sitio.Pagina("/Cartera/password"));
 
-            Assert.Contains("\"codigo_error\":\"0\"", sitio.Post("/Home/ajaxpassword", "011111111H", "nueva2026"));
+            Assert.Contains("\"codigo_error\":\"0\"", sitio.Post("/Home/ajaxpassword", "011111111H", "nueva--2026"));
 
-            Assert.Contains("\"codigo_error\":\"0\"", new Sitio().Post("/Home/ajaxlogin", "011111111H", "nueva2026"));
+            Assert.Contains("\"codigo_error\":\"0\"", new Sitio().Post("/Home/ajaxlogin", "011111111H", "nueva--2026"));
             Assert.Contains("\"codigo_error\":\"12\"", new Sitio().Post("/Home/ajaxlogin", "011111111H", "carmen2026"));
+        }
+
+        [Theory]
+        [InlineData("/Home/ajaxpassword", false, "robada")]
+        [InlineData("/En/ajaxpassword", false, "robada--2026")]
+        [InlineData("/Home/ajaxpassword", true, null)]
+        [InlineData("/Home/ajaxpassword", true, "")]
+        [InlineData("/En/ajaxpassword", true, null)]
+        public void CambioDeClave_SinAccesoOSinClaveNueva_NoCambiaLaClave(string ruta, bool conAcceso, string clave)
+        {
+            if (conAcceso) sitio.Post("/Home/ajaxlogin", "087654321X", "luis2026");
+
+            Assert.Contains("\"codigo_error\":\"12\"", sitio.Post(ruta, "087654321X", clave));
+
+            Assert.Contains("\"codigo_error\":\"0\"", new Sitio().Post("/Home/ajaxlogin", "087654321X", "luis2026"));
         }
 
         [Theory]

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Net;
 using System.Net.Http;
 
@@ -29,7 +30,7 @@ namespace Pruebas
         public string Post(string ruta, string usuario, string clave)
         {
             var campos = new Dictionary<string, string> { { "usuario", usuario }, { "clave", clave } };
-            return cliente.PostAsync(ruta, new FormUrlEncodedContent(campos)).Result.Content.ReadAsStringAsync().Result;
+            return cliente.PostAsync(ruta, new FormUrlEncodedContent(campos.Where(campo => campo.Value != null))).Result.Content.ReadAsStringAsync().Result;
         }
     }
 }
